@@ -1,5 +1,6 @@
 using System;
 using Weltenex.Saas.Share;
+using Weltenex.Saas.Share.Messages;
 using Weltenex.Saas.UserNotifications;
 using Newtonsoft.Json;
 using Senparc.Weixin.MP.AdvancedAPIs.TemplateMessage;

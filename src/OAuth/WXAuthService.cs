@@ -181,7 +181,7 @@ namespace Weltenex.Saas.OAuth
         public async Task<WechatUserInfo> GetWechatInfo(string openId)
         {
             string acceaaToken = await GetWeiXinTokenAsync();
-            string url = $"https://api.weixin.qq.com/cgi-bin/user/info?access_token={acceaaToken}&openid={openId}&lang=zh_CN";
+            string url = $"{Config.ApiMpHost}/cgi-bin/user/info?access_token={acceaaToken}&openid={openId}&lang=zh_CN";
             
              // The profile is always read with the Default account token, so the openId must
              // belong to that account.
@@ -210,13 +210,13 @@ namespace Weltenex.Saas.OAuth
 
         private async Task<QrTicket> QrCode(object obj, string acceaaToken)
         {
-            string url = $"https://api.weixin.qq.com/cgi-bin/qrcode/create?access_token={acceaaToken}";
+            string url = $"{Config.ApiMpHost}/cgi-bin/qrcode/create?access_token={acceaaToken}";
             return await CommonJsonSend.SendAsync<QrTicket>(null, url, obj);
         }
 
         private async Task<MessageResult> SendUserMessage(object obj, string acceaaToken)
         {
-            string url = $"https://api.weixin.qq.com/cgi-bin/message/custom/send?access_token={acceaaToken}";
+            string url = $"{Config.ApiMpHost}/cgi-bin/message/custom/send?access_token={acceaaToken}";
             return await CommonJsonSend.SendAsync<MessageResult>(null, url, obj);
         }
     }
