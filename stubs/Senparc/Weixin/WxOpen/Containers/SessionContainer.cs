@@ -6,10 +6,8 @@ namespace Senparc.Weixin.WxOpen.Containers
 {
     public static class SessionContainer
     {
-        /// <summary>
-        /// How long a session is kept.
-        /// </summary>
-        public static TimeSpan SessionExpiry { get; set; } = TimeSpan.FromDays(2);
+        // How long a session is kept.
+        private static readonly TimeSpan SessionExpiry = TimeSpan.FromDays(2);
 
         /// <summary>
         /// Stores the session under key, or under a new key when key is null, and returns it.
