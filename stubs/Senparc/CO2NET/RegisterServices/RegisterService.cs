@@ -2,23 +2,17 @@
 namespace Senparc.CO2NET.RegisterServices
 {
     /// <summary>
-    /// Carries the global setting through the start-up registrations.
+    /// What the start-up registrations are chained on.
     /// </summary>
     public class RegisterService
     {
-        public virtual SenparcSetting SenparcSetting { get; }
-
-        protected RegisterService(SenparcSetting senparcSetting)
-        {
-            SenparcSetting = senparcSetting;
-        }
-
         /// <summary>
-        /// Starts the registration with the given global setting.
+        /// Starts the registration. Nothing in this stand-in reads the global setting from here:
+        /// the Redis connection is handed to Senparc.CO2NET.Cache.Redis.Register directly.
         /// </summary>
         public static RegisterService Start(SenparcSetting senparcSetting)
         {
-            return new RegisterService(senparcSetting);
+            return new RegisterService();
         }
 
         /// <summary>
