@@ -63,7 +63,7 @@ namespace Weltenex.Saas
             {
                 if (!string.IsNullOrWhiteSpace(item.Value.WeixinAppId))
                 {
-                    Senparc.Weixin.MP.Register.RegisterMpAccount(registerService, senparcWeixinSetting, item.Key);//注册公众号（可同时注册多个）
+                    Senparc.Weixin.MP.Register.RegisterMpAccount(registerService, item.Value, item.Key);//注册公众号（可同时注册多个）
                 }
                 if (!string.IsNullOrWhiteSpace(item.Value.WxOpenAppId))
                 {

@@ -8,12 +8,11 @@ namespace Senparc.Weixin.MP
     public static class Register
     {
         /// <summary>
-        /// Registers the WeixinAppId and WeixinAppSecret of the item under name with AccessTokenContainer.
+        /// Registers the WeixinAppId and WeixinAppSecret of the item with AccessTokenContainer.
         /// </summary>
-        public static RegisterService RegisterMpAccount(RegisterService registerService, SenparcWeixinSetting weixinSetting, string name)
+        public static RegisterService RegisterMpAccount(RegisterService registerService, ISenparcWeixinSettingForMP weixinSettingForMP, string name)
         {
-            var item = weixinSetting.Items[name];
-            AccessTokenContainer.Register(item.WeixinAppId, item.WeixinAppSecret);
+            AccessTokenContainer.Register(weixinSettingForMP.WeixinAppId, weixinSettingForMP.WeixinAppSecret);
             return registerService;
         }
     }
