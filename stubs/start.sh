@@ -29,7 +29,7 @@ if ! curl -sf "$stand_in/stand-in/messages" >/dev/null; then
   dotnet build "$here/WechatApi" -c Release -nologo -v q
   # Tokens that Redis still holds from an earlier stand-in are unknown to the new one.
   redis-cli -h 127.0.0.1 -p 6379 flushdb >/dev/null
-  (cd "$here/WechatApi" && nohup dotnet bin/Release/net10.0/WechatApi.dll --urls "$stand_in" >"$log" 2>&1 &)
+  (cd "$here/WechatApi" && exec nohup dotnet bin/Release/net10.0/WechatApi.dll --urls "$stand_in") >"$log" 2>&1 &
 fi
 wait_for curl -sf "$stand_in/stand-in/messages"
 echo "Redis answers on 127.0.0.1:6379, the WeChat API stand-in on $stand_in (console: $log)"
