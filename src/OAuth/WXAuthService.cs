@@ -52,7 +52,7 @@ namespace Weltenex.Saas.OAuth
             var wechatOpen = _wxTokenContainer.GetWxOpen(serviceKey);
             try
             {
-                // 通过：surCode 获取 oppendId
+                // 通过：code 获取 openId
                 var jsonResult = await SnsApi.JsCode2JsonAsync(wechatOpen.WxOpenAppId, wechatOpen.WxOpenAppSecret, code);
                 // The session is cached before errcode is checked, so a failed exchange still
                 // writes an entry with empty values.
@@ -86,8 +86,8 @@ namespace Weltenex.Saas.OAuth
                 {
                     throw new Exception($"授权失败![{accessToken.errcode}]{accessToken.errmsg}"); ;
                 }
-                var useInfo = await OAuthApi.GetUserInfoAsync(accessToken.access_token, accessToken.openid);
-                return useInfo;
+                var userInfo = await OAuthApi.GetUserInfoAsync(accessToken.access_token, accessToken.openid);
+                return userInfo;
             }
             catch (Exception ex)
             {
@@ -110,13 +110,13 @@ namespace Weltenex.Saas.OAuth
                 throw new Exception("有效时间不合法");
             }
             // Always uses the Default account token.
-            string acceaaToken = await GetWeiXinTokenAsync();
+            string accessToken = await GetWeiXinTokenAsync();
             // The STR actions carry a text scene_str, while the non-STR ones carry a numeric
             // scene_id.
             string actionName = IsTemporary ? "QR_STR_SCENE" : "QR_LIMIT_STR_SCENE";
 
             var json = new { expire_seconds = expireSeconds, action_name = actionName, scene = new { scene_str = sceneStr } };
-            return await QrCode(json, acceaaToken);
+            return await QrCode(json, accessToken);
         }
 
         /// <summary>
@@ -131,12 +131,12 @@ namespace Weltenex.Saas.OAuth
             {
                 throw new Exception("有效时间不合法");
             }
-            string acceaaToken = await GetWeiXinTokenAsync();
+            string accessToken = await GetWeiXinTokenAsync();
             // The numeric variant serializes the SceneType value as scene_id.
             string actionName = IsTemporary ? "QR_SCENE" : "QR_LIMIT_SCENE";
 
             var json = new { expire_seconds = expireSeconds, action_name = actionName, scene = new { scene_id = sceneId } };
-            return await QrCode(json, acceaaToken);
+            return await QrCode(json, accessToken);
         }
 
         /// <summary>
@@ -180,8 +180,8 @@ namespace Weltenex.Saas.OAuth
         /// </summary>
         public async Task<WechatUserInfo> GetWechatInfo(string openId)
         {
-            string acceaaToken = await GetWeiXinTokenAsync();
-            string url = $"{Config.ApiMpHost}/cgi-bin/user/info?access_token={acceaaToken}&openid={openId}&lang=zh_CN";
+            string accessToken = await GetWeiXinTokenAsync();
+            string url = $"{Config.ApiMpHost}/cgi-bin/user/info?access_token={accessToken}&openid={openId}&lang=zh_CN";
             
              // The profile is always read with the Default account token, so the openId must
              // belong to that account.
@@ -208,15 +208,15 @@ namespace Weltenex.Saas.OAuth
             return textMessage;
         }
 
-        private async Task<QrTicket> QrCode(object obj, string acceaaToken)
+        private async Task<QrTicket> QrCode(object obj, string accessToken)
         {
-            string url = $"{Config.ApiMpHost}/cgi-bin/qrcode/create?access_token={acceaaToken}";
+            string url = $"{Config.ApiMpHost}/cgi-bin/qrcode/create?access_token={accessToken}";
             return await CommonJsonSend.SendAsync<QrTicket>(null, url, obj);
         }
 
-        private async Task<MessageResult> SendUserMessage(object obj, string acceaaToken)
+        private async Task<MessageResult> SendUserMessage(object obj, string accessToken)
         {
-            string url = $"{Config.ApiMpHost}/cgi-bin/message/custom/send?access_token={acceaaToken}";
+            string url = $"{Config.ApiMpHost}/cgi-bin/message/custom/send?access_token={accessToken}";
             return await CommonJsonSend.SendAsync<MessageResult>(null, url, obj);
         }
     }

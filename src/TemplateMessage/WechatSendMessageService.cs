@@ -34,8 +34,8 @@ namespace Weltenex.Saas.TemplateMessage
         {
             // A non-blank appId takes priority over serviceKey when the token is chosen. An empty
             // appId falls back to the account configured under serviceKey.
-            var weiXinToen = await _iWXAuthService.GetWeiXinTokenAsync(serviceKey, appId);
-            return await TemplateApi.SendTemplateMessageAsync(weiXinToen, openId, templateId, url, data, miniProgram, timeOut);
+            var weiXinToken = await _iWXAuthService.GetWeiXinTokenAsync(serviceKey, appId);
+            return await TemplateApi.SendTemplateMessageAsync(weiXinToken, openId, templateId, url, data, miniProgram, timeOut);
         }
     }
 }
