@@ -28,7 +28,6 @@ namespace Weltenex.Saas.MessageHandlers
         /// dependencies until an event arrives.
         /// </summary>
         protected IWechatSendMessageService _wechatSendMessageService => LazyServiceProvider.LazyGetRequiredService<IWechatSendMessageService>();
-        protected IWxTokenContainer IWxTokenContainer => LazyServiceProvider.LazyGetRequiredService<IWxTokenContainer>();
         protected IWxTokenContainer wxTokenContainer => LazyServiceProvider.LazyGetRequiredService<IWxTokenContainer>();
 
         protected IUserProviderKeyService userProviderKeyService => LazyServiceProvider.LazyGetRequiredService<IUserProviderKeyService>();
@@ -86,7 +85,7 @@ namespace Weltenex.Saas.MessageHandlers
             // is unknown.
             if (!string.IsNullOrWhiteSpace(msgTemplateCacheItem.LinkMiniProgram))
             {
-                var wxOpen = IWxTokenContainer.GetWxOpen(msgTemplateCacheItem.LinkMiniProgram);
+                var wxOpen = wxTokenContainer.GetWxOpen(msgTemplateCacheItem.LinkMiniProgram);
                 miniProgram = new TemplateModel_MiniProgram()
                 {
                     appid = wxOpen.WxOpenAppId,
