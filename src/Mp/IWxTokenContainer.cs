@@ -1,5 +1,6 @@
 using System.Threading.Tasks;
 using Senparc.Weixin.Entities;
+using Weltenex.Saas.Share;
 
 namespace Weltenex.Saas.Mp
 {
@@ -13,28 +14,28 @@ namespace Weltenex.Saas.Mp
         /// </summary>
         /// <param name="serviceKey"></param>
         /// <returns></returns>
-        ISenparcWeixinSettingForMP GetWxMp(string serviceKey = "Default");
+        ISenparcWeixinSettingForMP GetWxMp(string serviceKey = WeiXinHelp.Default);
     
         /// <summary>
         /// 返回WxOpen的所有配置文件
         /// </summary>
         /// <param name="serviceKey"></param>
         /// <returns></returns>
-        ISenparcWeixinSettingForWxOpen GetWxOpen(string serviceKey = "Default");
+        ISenparcWeixinSettingForWxOpen GetWxOpen(string serviceKey = WeiXinHelp.Default);
     
         /// <summary>
         /// 获取微信公众平台的 Token
         /// </summary>
         /// <param name="serviceKey"></param>
         /// <returns></returns>
-        Task<string> GetMpAccessTokenAsync(string serviceKey = "Default");
+        Task<string> GetMpAccessTokenAsync(string serviceKey = WeiXinHelp.Default);
     
         /// <summary>
         /// 获取微信开放平台的 token
         /// </summary>
         /// <param name="serviceKey"></param>
         /// <returns></returns>
-        Task<string> GetWxOpenAccessTokenAsync(string serviceKey = "Default");
+        Task<string> GetWxOpenAccessTokenAsync(string serviceKey = WeiXinHelp.Default);
      
         /// <summary>
         /// 获取微信公众平台的token

@@ -18,13 +18,13 @@ namespace Weltenex.Saas.OAuth
         /// <param name="postModel"></param>
         /// <param name="serviceKey"></param>
         /// <returns></returns>
-        Task<bool> WechatMpCheckSignature(PostModel postModel, string serviceKey = "Default");
+        Task<bool> WechatMpCheckSignature(PostModel postModel, string serviceKey = WeiXinHelp.Default);
 
         /// <summary>
         /// Exchanges a mini-program login code for the session result; a code can be exchanged only
         /// once.
         /// </summary>
-        Task<JsCode2JsonResult> WxOpenAuthorize(string code, string serviceKey = "Default");
+        Task<JsCode2JsonResult> WxOpenAuthorize(string code, string serviceKey = WeiXinHelp.Default);
 
         /// <summary>
         /// 微信公众号 用code拿 信息
@@ -32,17 +32,17 @@ namespace Weltenex.Saas.OAuth
         /// <param name="code"></param>
         /// <param name="serviceKey"></param>
         /// <returns></returns>
-        Task<OAuthUserInfo> Authorize(string code, string serviceKey = "Default");
+        Task<OAuthUserInfo> Authorize(string code, string serviceKey = WeiXinHelp.Default);
 
         /// <summary>
         /// Builds the JS-SDK signature for the page at strurl; the URL must be the one the page is
         /// loaded from.
         /// </summary>
-        Task<JsApiSignatureDto> GetMpJsSignatureAsync(string strurl, string serviceKey = "Default");
+        Task<JsApiSignatureDto> GetMpJsSignatureAsync(string strurl, string serviceKey = WeiXinHelp.Default);
         /// <summary>
         /// appId defaults to the empty string.
         /// </summary>
-        Task<string> GetWeiXinTokenAsync(string serviceKey = "Default", string appId = "");
+        Task<string> GetWeiXinTokenAsync(string serviceKey = WeiXinHelp.Default, string appId = "");
         
         /// <summary>
         /// 创建有时间限制的二维码

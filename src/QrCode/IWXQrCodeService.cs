@@ -8,6 +8,6 @@ namespace Weltenex.Saas.QrCode
         /// <summary>
         /// serviceKey chooses the account configuration used to create the ticket.
         /// </summary>
-        Task<WeiXinQrCodeDto> CreateQrCodeTicketAsync(CreateWeiXinQrCodeDto weiXinQr, string serviceKey = "Default");
+        Task<WeiXinQrCodeDto> CreateQrCodeTicketAsync(CreateWeiXinQrCodeDto weiXinQr, string serviceKey = WeiXinHelp.Default);
     }
 }

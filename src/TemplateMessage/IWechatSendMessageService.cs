@@ -1,5 +1,6 @@
 using System.Threading.Tasks;
 using Senparc.Weixin.MP.AdvancedAPIs.TemplateMessage;
+using Weltenex.Saas.Share;
 
 namespace Weltenex.Saas.TemplateMessage
 {
@@ -17,6 +18,6 @@ namespace Weltenex.Saas.TemplateMessage
         /// <param name="serviceKey"></param>
         /// <param name="timeOut"></param>
         /// <returns></returns>
-        Task<SendTemplateMessageResult> SendTemplateMessageAsync(string openId, string templateId, string url, object data, string serviceKey = "Default", string appId = "", TemplateModel_MiniProgram miniProgram = null, int timeOut = 10000);
+        Task<SendTemplateMessageResult> SendTemplateMessageAsync(string openId, string templateId, string url, object data, string serviceKey = WeiXinHelp.Default, string appId = "", TemplateModel_MiniProgram miniProgram = null, int timeOut = 10000);
     }
 }
