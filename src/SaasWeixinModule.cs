@@ -38,8 +38,8 @@ namespace Weltenex.Saas
         {
             // The options are read from the container here because the static RegisterService
             // needs plain setting objects, not IOptions.
-            var senparcSetting = (context.ServiceProvider.GetService(typeof(IOptions<SenparcSetting>)) as IOptions<SenparcSetting>).Value;//读取 Senparc 配置信息
-            var senparcWeixinSetting = (context.ServiceProvider.GetService(typeof(IOptions<SenparcWeixinSetting>)) as IOptions<SenparcWeixinSetting>).Value;//读取 Senparc 配置信息
+            var senparcSetting = context.ServiceProvider.GetService<IOptions<SenparcSetting>>().Value;//读取 Senparc 配置信息
+            var senparcWeixinSetting = context.ServiceProvider.GetService<IOptions<SenparcWeixinSetting>>().Value;//读取 Senparc 配置信息
             var registerService = RegisterService
           .Start(senparcSetting)
           .UseSenparcGlobal(false, null); //CO2NET 全局注册
