@@ -1,6 +1,7 @@
 using Weltenex.Saas.OAuth;
 using Weltenex.Saas.Share;
 using Senparc.Weixin.MP.AdvancedAPIs;
+using Senparc.Weixin.MP.AdvancedAPIs.TemplateMessage;
 using System;
 using System.Threading.Tasks;
 using Volo.Abp.DependencyInjection;
@@ -30,7 +31,7 @@ namespace Weltenex.Saas.TemplateMessage
         /// <param name="appId">微信AppID</param>
         /// <param name="miniProgram">小程序对象</param>
         /// <param name="timeOut">超时时间，默认10000毫秒</param>
-        public virtual async Task<Senparc.Weixin.MP.AdvancedAPIs.TemplateMessage.SendTemplateMessageResult> SendTemplateMessageAsync(string openId, string templateId, string url, object data, string serviceKey = WeiXinHelp.Default, string appId = "", Senparc.Weixin.MP.AdvancedAPIs.TemplateMessage.TemplateModel_MiniProgram miniProgram = null, int timeOut = 10000)
+        public virtual async Task<SendTemplateMessageResult> SendTemplateMessageAsync(string openId, string templateId, string url, object data, string serviceKey = WeiXinHelp.Default, string appId = "", TemplateModel_MiniProgram miniProgram = null, int timeOut = 10000)
         {
             // A non-blank appId takes priority over serviceKey when the token is chosen. An empty
             // appId falls back to the account configured under serviceKey.
