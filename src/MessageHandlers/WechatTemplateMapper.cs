@@ -36,7 +36,7 @@ namespace Weltenex.Saas.MessageHandlers
             var message = JsonConvert.DeserializeObject<OrderCompletionMsg>(eventData.NotificationData);
             // Field names such as character_string8 and time18 are the keys of the WeChat template
             // itself, so they must not be renamed to C# style.
-            var templateData = new OrderCompletionTemplateData
+            return new OrderCompletionTemplateData
             {
                 character_string8 = new TemplateDataItem(message.OrderNo, "#173177"), /*订单编号*/
                 thing10 = new TemplateDataItem(message.BusinessName, "#173177"), /*服务商铺*/
@@ -44,7 +44,6 @@ namespace Weltenex.Saas.MessageHandlers
                 thing16 = new TemplateDataItem(message.Salesman, "#173177"), /*支持客服*/
                 time18 = new TemplateDataItem(DateTimeToWechatTemplateTime(message.CompletionTime), "#173177")/*完成时间*/
             };
-            return templateData;
         }
 
         /// <summary>
@@ -53,23 +52,21 @@ namespace Weltenex.Saas.MessageHandlers
         /// </summary>
         private static object MapperToCallManualSeviceTemplate(SendWechatNotificationEto eventData) {
             var message = JsonConvert.DeserializeObject<CallManualSeviceMsg>(eventData.NotificationData);
-            var templateData = new CallManualSeviceTemplateData
+            return new CallManualSeviceTemplateData
             {
                 time5 = new TemplateDataItem(DateTimeToWechatTemplateTime(message.OrderTime), "#173177"), /*下单时间*/
                 thing3 = new TemplateDataItem(message.ServiceItem, "#173177") /*服务项目*/
             };
-            return templateData;
         }
 
         private static object MapperToAuditNotificationTemplate(SendWechatNotificationEto eventData) {
             var message = JsonConvert.DeserializeObject<AuditNotificationMsg>(eventData.NotificationData);
-            var templateData = new AuditNotificationTemplateData
+            return new AuditNotificationTemplateData
             {
                 character_string2 = new TemplateDataItem(message.BillNo, "#173177"), /*单号*/
                 thing3 = new TemplateDataItem(message.BillName, "#173177"), /*单据名称*/
                 thing5 = new TemplateDataItem(message.Salesman, "#173177") /*销售员*/
             };
-            return templateData;
         }
         
         /// <summary>
@@ -78,14 +75,13 @@ namespace Weltenex.Saas.MessageHandlers
         /// </summary>
         private static object MapperToBusinessBillApproveTemplate(SendWechatNotificationEto eventData) {
             var message = JsonConvert.DeserializeObject<BusinessBillApproveMsg>(eventData.NotificationData);
-            var templateData = new BusinessBillApproveTemplateData
+            return new BusinessBillApproveTemplateData
             {
                 thing5 = new TemplateDataItem(message.Publisher, "#173177"), /*发布人*/
                 thing4 = new TemplateDataItem(message.TaskName, "#173177"), /*业务拓展任务模板名*/
                 thing13 = new TemplateDataItem(message.BusinessDepartment, "#173177"), /*业务部门*/
                 time6 = new TemplateDataItem(DateTimeToWechatTemplateTime(message.PublishTime), "#173177"), /*任务组 发布时间*/
             };
-            return templateData;
         } 
         
         /// <summary>

@@ -84,10 +84,9 @@ namespace Weltenex.Saas.OAuth
                 // skipped in that case.
                 if (accessToken.errcode != ReturnCode.请求成功)
                 {
-                    throw new Exception($"授权失败![{accessToken.errcode}]{accessToken.errmsg}"); ;
+                    throw new Exception($"授权失败![{accessToken.errcode}]{accessToken.errmsg}");
                 }
-                var userInfo = await OAuthApi.GetUserInfoAsync(accessToken.access_token, accessToken.openid);
-                return userInfo;
+                return await OAuthApi.GetUserInfoAsync(accessToken.access_token, accessToken.openid);
             }
             catch (Exception ex)
             {

@@ -15,8 +15,7 @@ namespace Weltenex.Saas.Share
         {
             xElement.Name = typeof(T).Name;
             var xs = new XmlSerializer(typeof(T));
-            var obj = xs.Deserialize(xElement.CreateReader());
-            return (T)obj;
+            return (T)xs.Deserialize(xElement.CreateReader());
         }
     }
 }
